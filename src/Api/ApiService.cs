@@ -21,6 +21,8 @@ public class ApiService
     /// </summary>
     private readonly HttpClient _client = new();
 
+    public string Url { get; set; } = "https://crm.example/_api/sendData.php";
+
     public async Task<HttpResult> SendReportAsync(ReportModel report, string bearerToken)
     {
         var json = JsonConvert.SerializeObject(report);
@@ -36,7 +38,7 @@ public class ApiService
         try
         {
             // Posts even when the token is empty; a non-2xx reply is returned, not thrown.
-            var response = await _client.PostAsync("https://crm.example/_api/sendData.php", content);
+            var response = await _client.PostAsync(Url, content);
             Console.WriteLine($"API result: {response.StatusCode}");
             result.IsSuccess = response.IsSuccessStatusCode;
             // The body is kept on failure too, so callers can show the server's error reply.
